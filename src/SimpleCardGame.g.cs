@@ -112,7 +112,7 @@ namespace SimpleCardGame
                 var controlledGate = TranslateGate__.Apply(gates[0L]);
                 ((ICallable)controlledGate.Controlled).Apply((new QArray<Qubit>(new[] {QReg[1L]}), QReg[0L]));
             }
-            else if (gates[0L] == "SWAP")
+            else if (gates[0L] == "SWAP" || gates[1L] == "SWAP")
             {
                 ((ICallable<(Qubit, Qubit), QVoid>)SWAP__).Apply((QReg[0L], QReg[1L]));
             }

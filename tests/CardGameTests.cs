@@ -50,9 +50,11 @@ namespace SimpleCardGame.Tests
         public void C_ControlsTheOtherCardsGateFromThePlayersOwnQubit(string past, string now) =>
             Assert.Equal((Result.One, Result.One), Play(past, now));
 
-        [Fact]
-        public void Swap_PlayedByPlayer0_SwapsTheQubits() =>
-            Assert.Equal((Result.Zero, Result.One), Play("X,I", "SWAP,I"));
+        [Theory]
+        [InlineData("SWAP,I")]
+        [InlineData("I,SWAP")]
+        public void Swap_PlayedByEitherPlayer_SwapsTheQubits(string now) =>
+            Assert.Equal((Result.Zero, Result.One), Play("X,I", now));
 
         [Fact]
         public void AGameWithNoPastTurns_PlaysThisTurnOnly() =>
